@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class Rotation : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+		gameObject.transform.Rotate(new Vector3(0,0,5));
+
+		// Spinning to -15000 degrees at speed 20 takes about 750 seconds, then stops.
+		iTween.RotateTo(gameObject,iTween.Hash("z",-15000f,"speed",20f,"easeType",iTween.EaseType.linear));
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
