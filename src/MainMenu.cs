@@ -24,10 +24,10 @@ public class MainMenu : MonoBehaviour {
 		iTween.MoveTo (btnPlay, iTween.Hash ("x", 0f,"time", 1.5f,"easetype", iTween.EaseType.easeOutElastic));
 		GameObject.Find ("Sound").GetComponent<AudioSource>().Play();
 		yield return new WaitForSeconds(1.5f);
-		title.AddComponent<ArrowEffect>();
+		title.AddComponent<LeftArrowEffect>();
 		btnPlay.GetComponent<tk2dButton>().enabled = true;
 		btnRateUS.GetComponent<tk2dButton>().enabled = true;
-		btnPlay.AddComponent<ButtonEffect>();
+		btnPlay.AddComponent<ScaleBtnEffect>();
 	}
 
 
