@@ -1,0 +1,84 @@
+using System;
+using System.Globalization;
+using UnityEngine;
+
+/// <summary>
+/// Plays one typed action with the engine's pointer and frames: click, hold, drag, wait, show.
+/// </summary>
+public static class Player {
+
+    public static void Do(string line) {
+        string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 2 && words[0] == "wait") {
+            Frames(Seconds(words[1]));
+            return;
+        }
+        if (words.Length < 2 || words.Length > 3) {
+            Console.WriteLine("unknown action " + line);
+            return;
+        }
+        GameObject target = Find(words[1]);
+        if (target == null) {
+            return;
+        }
+        switch (words[0]) {
+            case "click":
+                Engine.Press(target);
+                Frames(1);
+                Engine.Release();
+                Frames(1);
+                break;
+            case "hold":
+                Engine.Press(target);
+                Frames(Seconds(words[2]));
+                Engine.Release();
+                Frames(1);
+                break;
+            case "drag":
+                GameObject onto = Find(words[2]);
+                if (onto == null) {
+                    return;
+                }
+                Engine.Press(target);
+                Vector3 from = Input.mousePosition, to = onto.transform.position;
+                for (int i = 1; i <= 30; i++) {
+                    Engine.MovePointer(from + (to - from) * (i / 30f));
+                    Frames(1);
+                }
+                Engine.Release();
+                Frames(1);
+                break;
+            case "show":
+                Console.WriteLine(Show(target));
+                break;
+            default:
+                Console.WriteLine("unknown action " + line);
+                break;
+        }
+    }
+
+    public static string Show(GameObject target) {
+        Transform t = target.transform;
+        tk2dSprite sprite = target.GetComponent<tk2dSprite>();
+        tk2dButton button = target.GetComponent<tk2dButton>();
+        return string.Format(CultureInfo.InvariantCulture, "{0}: active {1}, position {2}, scale {3}, rotation {4:0.0}, sprite {5}, alpha {6:0.00}, button {7}",
+            target.name, target.activeSelf, t.position, t.localScale, t.eulerAngles.z, sprite?.spriteName ?? "-",
+            sprite == null ? 1 : sprite.color.a, button == null ? "-" : button.enabled ? "on" : "off");
+    }
+
+    static GameObject Find(string name) {
+        GameObject found = GameObject.Find(name);
+        if (found == null) {
+            Console.WriteLine("no active object " + name);
+        }
+        return found;
+    }
+
+    static int Seconds(string seconds) => (int)Math.Round(float.Parse(seconds, CultureInfo.InvariantCulture) / Engine.FrameTime);
+
+    static void Frames(int count) {
+        for (int i = 0; i < count; i++) {
+            Engine.Step();
+        }
+    }
+}
