@@ -80,7 +80,7 @@ public static class Levels {
         // Small zones for Banana and PineApple, big ones for Orrange and Kiwi.
         Zone("rect", -1.5f, 0, 0.5f);
         Zone("rect1", 1.5f, 0, 0.5f);
-        Zone("rect2", 1.5f, -1, 0.5f);
+        Zone("rect2", 0.5f, -1, 0.5f);
         Zone("rect3", -1.5f, -2, 1.2f);
         Zone("rect5", 1.5f, -3, 1.2f);
     }
