@@ -57,7 +57,7 @@ public static class Player {
         }
     }
 
-    public static string Show(GameObject target) {
+    static string Show(GameObject target) {
         Transform t = target.transform;
         tk2dSprite sprite = target.GetComponent<tk2dSprite>();
         tk2dButton button = target.GetComponent<tk2dButton>();
