@@ -9,12 +9,14 @@ public static class Player {
 
     public static void Do(string line) {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        if (words.Length == 2 && words[0] == "wait") {
-            Frames(Seconds(words[1]));
+        bool timed = words.Length == 2 && words[0] == "wait" || words.Length == 3 && words[0] == "hold";
+        if (words.Length < 2 || words.Length > 3 || words.Length == 2 && (words[0] == "hold" || words[0] == "drag")
+            || timed && !float.TryParse(words[^1], NumberStyles.Float, CultureInfo.InvariantCulture, out _)) {
+            Console.WriteLine("unknown action " + line);
             return;
         }
-        if (words.Length < 2 || words.Length > 3) {
-            Console.WriteLine("unknown action " + line);
+        if (words.Length == 2 && words[0] == "wait") {
+            Frames(Seconds(words[1]));
             return;
         }
         GameObject target = Find(words[1]);

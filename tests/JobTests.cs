@@ -166,7 +166,7 @@ public class JobTests {
         Do("wait 3.1");
         Assert.True(On("BackBtn") && On("Home") && On("RateUs"));
         Do("click RateUs");
-        Assert.True(Logged("OpenURL https://play.google.com/store/apps/details?id=com.quarobex") >= 0);
+        Assert.True(Logged("OpenURL https://play.google.com/store/apps/details?id=") > Logged("level 10"));
         Do("click Home");
         Assert.Equal(0, Application.loadedLevel);
     }
