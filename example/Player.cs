@@ -9,14 +9,15 @@ public static class Player {
 
     public static void Do(string line) {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        float seconds = 0;
         bool timed = words.Length == 2 && words[0] == "wait" || words.Length == 3 && words[0] == "hold";
         if (words.Length < 2 || words.Length > 3 || words.Length == 2 && (words[0] == "hold" || words[0] == "drag")
-            || timed && !float.TryParse(words[^1], NumberStyles.Float, CultureInfo.InvariantCulture, out _)) {
+            || timed && !float.TryParse(words[^1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
             Console.WriteLine("unknown action " + line);
             return;
         }
-        if (words.Length == 2 && words[0] == "wait") {
-            Frames(Seconds(words[1]));
+        if (timed && words[0] == "wait") {
+            Frames(Seconds(seconds));
             return;
         }
         GameObject target = Find(words[1]);
@@ -32,7 +33,7 @@ public static class Player {
                 break;
             case "hold":
                 Engine.Press(target);
-                Frames(Seconds(words[2]));
+                Frames(Seconds(seconds));
                 Engine.Release();
                 Frames(1);
                 break;
@@ -76,7 +77,7 @@ public static class Player {
         return found;
     }
 
-    static int Seconds(string seconds) => (int)Math.Round(float.Parse(seconds, CultureInfo.InvariantCulture) / Engine.FrameTime);
+    static int Seconds(float seconds) => (int)Math.Round(seconds / Engine.FrameTime);
 
     static void Frames(int count) {
         for (int i = 0; i < count; i++) {
