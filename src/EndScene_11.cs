@@ -7,6 +7,7 @@ public class EndScene_11 : MonoBehaviour {
     private bool isStartFiling;
     private int count;
     private float time;
+    private Coroutine filling;
 
 	void Start () {
         // The sprite name is the flavour plus "_g", so every flavour needs a matching "_g" sprite.
@@ -94,14 +95,15 @@ public class EndScene_11 : MonoBehaviour {
         if (!isComplete) {
             GameObject.Find("Indi1").GetComponent<tk2dSprite>().color = new Color(1f, 1, 1, 0);
             isStartFiling = true;
-            StartCoroutine(StartFillingGlass());
+            if (filling != null) StopCoroutine(filling);
+            filling = StartCoroutine(StartFillingGlass());
         }
 
     }
 
     /// <summary>
     /// Re-runs itself every 0.1 s while isStartFiling stays true; releasing clears the flag, so the
-    /// chain ends at its next check.
+    /// chain ends at its next check, and a new press stops the chain before starting its own.
     /// </summary>
     IEnumerator StartFillingGlass() {
 
@@ -113,7 +115,7 @@ public class EndScene_11 : MonoBehaviour {
                 1);
 
             yield return new WaitForSeconds(0.1f);
-            StartCoroutine(StartFillingGlass());
+            filling = StartCoroutine(StartFillingGlass());
         }
 
         yield return null;

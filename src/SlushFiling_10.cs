@@ -6,6 +6,7 @@ using System.Collections.Generic;
 public class SlushFiling_10 : MonoBehaviour {
 	bool isComplete = false;
 	bool isStartFiling = false;
+	Coroutine filling;
 
 	// Use this for initialization
 	void Start () {
@@ -43,7 +44,8 @@ public class SlushFiling_10 : MonoBehaviour {
 			GameObject.Find (GameManager.Instance.SlushFlavor).GetComponent<ParticleSystem> ().Play ();
 			GameObject.Find ("Slush").GetComponent<tk2dSprite>().color = new Color (1f, 1f, 1f, 1f);
 			isStartFiling = true;
-			StartCoroutine (StartFillingGlass());
+			if (filling != null) StopCoroutine (filling);
+			filling = StartCoroutine (StartFillingGlass());
 		}
 	}
 
@@ -53,7 +55,7 @@ public class SlushFiling_10 : MonoBehaviour {
 		if (isStartFiling) {
 			GameObject.Find ("Slush").transform.localScale = new Vector3 (GameObject.Find ("Slush").transform.localScale.x + 0.01f, GameObject.Find ("Slush").transform.localScale.y + 0.01f, 1);
 			yield return new WaitForSeconds (0.1f);
-			StartCoroutine (StartFillingGlass ());
+			filling = StartCoroutine (StartFillingGlass ());
 		}
 		yield return null;
 	}

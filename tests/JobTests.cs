@@ -151,6 +151,8 @@ public class JobTests {
     public void HoldingThePressFillsTheGlass() {
         To(9);
         Assert.Equal("Banana_g", Sprite("Slush").spriteName);
+        Do("hold PressBtn 0.05", "hold PressBtn 1");
+        Assert.Equal(0.42, At("Slush").localScale.y, 2);
         Do("hold PressBtn 4");
         Assert.InRange(At("Slush").localScale.y, 0.67f, 0.69f);
         Assert.True(On("NextButton"));
@@ -161,7 +163,9 @@ public class JobTests {
     [Fact]
     public void DrinkingEmptiesTheGlassAndTheEndButtonsWork() {
         To(10);
-        Do("wait 1.6", "hold Glass 9.5");
+        Do("wait 1.6", "hold Glass 0.05", "hold Glass 1");
+        Assert.Equal(0.88, At("Slush").localScale.y, 2);
+        Do("hold Glass 9.5");
         Assert.True(At("Slush").localScale.y <= 0.1f);
         Do("wait 3.1");
         Assert.True(On("BackBtn") && On("Home") && On("RateUs"));

@@ -8,6 +8,13 @@ using System.Reflection;
 
 namespace UnityEngine {
 
+    // A running coroutine, as StartCoroutine hands it back for StopCoroutine.
+    public class Coroutine {
+        internal MonoBehaviour owner;
+        internal IEnumerator body;
+        internal int resumeFrame;
+    }
+
     public static class Engine {
         public const float FrameTime = 1f / 60;
 
@@ -20,15 +27,9 @@ namespace UnityEngine {
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Object> destroying = new List<Object>();
         internal static int? pendingLevel;
-        static readonly List<Routine> routines = new List<Routine>();
+        static readonly List<Coroutine> routines = new List<Coroutine>();
         static int frame;
         static GameObject pressed;
-
-        class Routine {
-            public MonoBehaviour owner;
-            public IEnumerator body;
-            public int resumeFrame;
-        }
 
         // A fresh world: no objects, no level, frame 0.
         public static void Reset() {
@@ -57,7 +58,7 @@ namespace UnityEngine {
             foreach (MonoBehaviour behaviour in live.Where(b => b != null && b.enabled)) {
                 Call(behaviour, "Update");
             }
-            foreach (Routine routine in routines.ToList()) {
+            foreach (Coroutine routine in routines.ToList()) {
                 if (routine.owner == null) {
                     routines.Remove(routine);
                 } else if (frame >= routine.resumeFrame) {
@@ -123,14 +124,17 @@ namespace UnityEngine {
             }
         }
 
-        internal static void Run(MonoBehaviour owner, IEnumerator body) {
-            var routine = new Routine { owner = owner, body = body };
+        internal static Coroutine Run(MonoBehaviour owner, IEnumerator body) {
+            var routine = new Coroutine { owner = owner, body = body };
             routines.Add(routine);
             Resume(routine);
+            return routine;
         }
 
+        internal static void Stop(Coroutine routine) => routines.Remove(routine);
+
         // null resumes next frame, WaitForSeconds after that time.
-        static void Resume(Routine routine) {
+        static void Resume(Coroutine routine) {
             if (!routine.body.MoveNext()) {
                 routines.Remove(routine);
             } else if (routine.body.Current is WaitForSeconds wait) {

@@ -107,9 +107,11 @@ namespace UnityEngine {
         internal bool started;
 
         // Runs at once up to the first yield; the rest is resumed by the frames.
-        public void StartCoroutine(IEnumerator routine) => Engine.Run(this, routine);
+        public Coroutine StartCoroutine(IEnumerator routine) => Engine.Run(this, routine);
 
-        public void StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Engine.Call(this, methodName));
+        public Coroutine StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Engine.Call(this, methodName));
+
+        public void StopCoroutine(Coroutine routine) => Engine.Stop(routine);
 
         public void Invoke(string methodName, float time) => StartCoroutine(CallLater(methodName, time));
 
