@@ -67,7 +67,7 @@ public class mixingFruit_8 : MonoBehaviour {
 			
 			GameObject.Find (s).transform.GetChild (i).transform.parent = GameObject.Find ("Jug").transform;
 			yield return new WaitForSeconds(0.1f);
-			GameObject.Find ("Jug").transform.GetChild (GameObject.Find ("Jug").transform.childCount-1).transform.localRotation = new Quaternion(0f, 0f, 90.0f, 0f);
+			GameObject.Find ("Jug").transform.GetChild (GameObject.Find ("Jug").transform.childCount-1).transform.localRotation = Quaternion.Euler(0f, 0f, 90.0f);
 
 			if (count == 0) {
 				iTween.MoveTo (GameObject.Find ("Jug").transform.GetChild (GameObject.Find ("Jug").transform.childCount-1).gameObject,iTween.Hash ("x", Random.Range (-0.56f, 0.15f), "y", Random.Range (-0.51f, -0.67f),"time", 0.5f,"islocal", true, "easetype", iTween.EaseType.easeOutBack));

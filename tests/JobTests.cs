@@ -127,6 +127,7 @@ public class JobTests {
         Assert.Equal("BlueIce", Sprite("IcePiece").spriteName);
         Do("wait 4.1", "drag Fruit rect", "wait 3.4");
         Assert.Equal(4, At("Jug").childCount);
+        Assert.Equal(90, At("Jug").GetChild(3).eulerAngles.z, 1);
         Do("drag Ice rect", "wait 3.4");
         Assert.Equal(8, At("Jug").childCount);
         Do("click NextButton");
