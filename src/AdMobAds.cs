@@ -20,9 +20,9 @@ public class AdMobAds : Singleton<AdMobAds> {
     }
 
     public void Start() {
-        string optimizedAppId = "YOUR_ADMOB_APP_ID";
+        string appId = "YOUR_ADMOB_APP_ID";
 
-        MobileAds.Initialize(optimizedAppId);
+        MobileAds.Initialize(appId);
 
         // Keeps this object and its ads alive across the Application.LoadLevel calls that each
         // game step makes.
