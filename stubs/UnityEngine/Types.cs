@@ -64,13 +64,10 @@ namespace UnityEngine {
             a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
 
         public Vector3 eulerAngles {
-            get {
-                float n = MathF.Sqrt(x * x + y * y + z * z + w * w), qx = x / n, qy = y / n, qz = z / n, qw = w / n;
-                return new Vector3(
-                    Degrees(MathF.Asin(Math.Clamp(2 * (qw * qx - qy * qz), -1, 1))),
-                    Degrees(MathF.Atan2(2 * (qw * qy + qx * qz), 1 - 2 * (qx * qx + qy * qy))),
-                    Degrees(MathF.Atan2(2 * (qw * qz + qx * qy), 1 - 2 * (qx * qx + qz * qz))));
-            }
+            get => new Vector3(
+                Degrees(MathF.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1))),
+                Degrees(MathF.Atan2(2 * (w * y + x * z), 1 - 2 * (x * x + y * y))),
+                Degrees(MathF.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z))));
         }
 
         static float Degrees(float radians) => (radians * Mathf.Rad2Deg + 360) % 360;
